@@ -1,0 +1,73 @@
+// The host's part: builds the level afresh, wired as the Unity editor would, and does what typed lines ask.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class Level
+{
+    public readonly InGameMenuHandler menu;
+    public readonly policeStationOfficers officer;
+    readonly AudioSource light;
+    readonly Image healthBar;
+
+    public Level()
+    {
+        PlayerLoop.objects.Clear();
+        Time.time = 0;
+        Time.timeScale = 1;
+        MenuHandler.levelIndex = 1;
+        InGameMenuHandler.activemainmenu = false;
+        SceneManager.loadedScene = null;
+        menu = Add<InGameMenuHandler>("Canvas");
+        menu.pauseMenu = new GameObject("PauseMenu");
+        menu.loading = new GameObject("Loading");
+        menu.objectivescreen = new GameObject("Objective");
+        menu.controlguide = new GameObject("ControlGuide");
+        var music = Add<Slider>("Music");
+        music.value = 1;
+        menu.music = music.gameObject;
+        light = Add<AudioSource>("Light", "directionallight");
+        Add<Collider>("Player", "Player");
+        Add<HealthStaminaHandler>("Health", "HealthHandler").HealthBar = healthBar = Add<Image>("HealthBar");
+        officer = Add<policeStationOfficers>("Officer");
+        officer.transform.position = new Vector3(0, 0, 20);
+        officer.gameObject.AddComponent<NavMeshAgent>().stoppingDistance = 10;
+        officer.gameObject.AddComponent<Animator>();
+        officer.Pistol = new GameObject("Pistol");
+        officer.Pistol.transform.parent = officer.transform;
+        var muzzle = new GameObject("Muzzle").transform;
+        muzzle.parent = officer.Pistol.transform;
+        muzzle.position = new Vector3(0, 1.5f, 20);
+        officer.HitParticles = new GameObject("HitParticles");
+        foreach (var hidden in new[] { menu.pauseMenu, menu.loading, menu.controlguide, officer.HitParticles }) hidden.SetActive(false);
+    }
+
+    static T Add<T>(string name, string tag = null) where T : Component, new() => new GameObject(name) { tag = tag }.AddComponent<T>();
+
+    public GameObject[] particles => PlayerLoop.objects.Where(o => o.name == "HitParticles(Clone)").ToArray();
+
+    // "fight" starts the officer, a number sets the music slider, "wait N" runs N seconds of frames, anything else
+    // is a button's label; then a frame runs. Returns what was printed, then the state.
+    public string Type(string line)
+    {
+        var console = Console.Out;
+        var printed = new StringWriter();
+        Console.SetOut(printed);
+        if (line == "fight") officer.StartFighting();
+        else if (float.TryParse(line, out var value)) menu.music.GetComponent<Slider>().value = value;
+        else if (line.StartsWith("wait ")) for (var frame = 1; frame < 60 * float.Parse(line[5..]); frame++) PlayerLoop.Step();
+        else menu.OnButton(line);
+        PlayerLoop.Step();
+        Console.SetOut(console);
+        return printed + State();
+    }
+
+    public string State() => $"timeScale={Time.timeScale} level={MenuHandler.levelIndex} activemainmenu={InGameMenuHandler.activemainmenu} shown=" +
+        string.Join(",", new[] { menu.pauseMenu, menu.loading, menu.objectivescreen, menu.controlguide }.Where(o => o.activeSelf).Select(o => o.name)) +
+        $" volume={light.volume} health={healthBar.fillAmount:0.0000} officer={officer.transform.position} {officer.GetComponent<Animator>().state}" +
+        $" particles={particles.Length} scene={SceneManager.loadedScene}";
+}
