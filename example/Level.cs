@@ -1,4 +1,4 @@
-// The host's part: builds the level afresh, wired as the Unity editor would, and does what typed lines ask.
+// The host's part: builds the level afresh as the Unity editor would wire it, and runs typed lines.
 using System;
 using System.IO;
 using System.Linq;
@@ -27,31 +27,24 @@ public class Level
         menu.loading = new GameObject("Loading");
         menu.objectivescreen = new GameObject("Objective");
         menu.controlguide = new GameObject("ControlGuide");
-        var music = Add<Slider>("Music");
-        music.value = 1;
-        menu.music = music.gameObject;
+        menu.music = new GameObject("Music");
+        menu.music.AddComponent<Slider>().value = 1;
         light = Add<AudioSource>("Light", "directionallight");
         Add<Collider>("Player", "Player");
         Add<HealthStaminaHandler>("Health", "HealthHandler").HealthBar = healthBar = Add<Image>("HealthBar");
-        officer = Add<policeStationOfficers>("Officer");
-        officer.transform.position = new Vector3(0, 0, 20);
-        officer.gameObject.AddComponent<NavMeshAgent>().stoppingDistance = 10;
-        officer.gameObject.AddComponent<Animator>();
-        officer.Pistol = new GameObject("Pistol");
-        officer.Pistol.transform.parent = officer.transform;
-        var muzzle = new GameObject("Muzzle").transform;
-        muzzle.parent = officer.Pistol.transform;
-        muzzle.position = new Vector3(0, 1.5f, 20);
+        var police = new GameObject("Officer") { transform = { position = new Vector3(0, 0, 20) } };
+        police.AddComponent<NavMeshAgent>().stoppingDistance = 10;
+        police.AddComponent<Animator>();
+        officer = police.AddComponent<policeStationOfficers>();
+        officer.Pistol = new GameObject("Pistol") { transform = { parent = officer.transform } };
+        new GameObject("Muzzle") { transform = { parent = officer.Pistol.transform, position = new Vector3(0, 1.5f, 20) } };
         officer.HitParticles = new GameObject("HitParticles");
         foreach (var hidden in new[] { menu.pauseMenu, menu.loading, menu.controlguide, officer.HitParticles }) hidden.SetActive(false);
     }
 
     static T Add<T>(string name, string tag = null) where T : Component, new() => new GameObject(name) { tag = tag }.AddComponent<T>();
 
-    public GameObject[] particles => PlayerLoop.objects.Where(o => o.name == "HitParticles(Clone)").ToArray();
-
-    // "fight" starts the officer, a number sets the music slider, "wait N" runs N seconds of frames, anything else
-    // is a button's label; then a frame runs. Returns what was printed, then the state.
+    // See README.md for the lines; returns what they printed and the state.
     public string Type(string line)
     {
         var console = Console.Out;
@@ -69,5 +62,5 @@ public class Level
     public string State() => $"timeScale={Time.timeScale} level={MenuHandler.levelIndex} activemainmenu={InGameMenuHandler.activemainmenu} shown=" +
         string.Join(",", new[] { menu.pauseMenu, menu.loading, menu.objectivescreen, menu.controlguide }.Where(o => o.activeSelf).Select(o => o.name)) +
         $" volume={light.volume} health={healthBar.fillAmount:0.0000} officer={officer.transform.position} {officer.GetComponent<Animator>().state}" +
-        $" particles={particles.Length} scene={SceneManager.loadedScene}";
+        $" particles={PlayerLoop.objects.Count(o => o.name == "HitParticles(Clone)")} scene={SceneManager.loadedScene}";
 }

@@ -1,4 +1,4 @@
-// Starts the game: builds the level, then after each typed line prints what it printed and the state.
+// Starts the game: a level, then a line of state for each typed line.
 using System;
 
 var level = new Level();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// On the object tagged "HealthHandler": HealthBar.fillAmount is the player's health, 1 is full.
+// HealthBar.fillAmount is the player's health, 1 is full.
 public class HealthStaminaHandler : MonoBehaviour {
     public Image HealthBar;
 }

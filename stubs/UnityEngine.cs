@@ -1,5 +1,4 @@
-// Stand-in for the parts of the Unity engine that the game's scripts call: objects are points, colliders
-// spheres of radius 0.5, and PlayerLoop.Step runs a frame. Unity itself can't run here.
+// Stand-in for the parts of the Unity engine that the game's scripts call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,12 +30,8 @@ public class Object
 {
     public string name;
 
-    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-    {
-        var clone = new GameObject(original.name + "(Clone)");
-        clone.transform.position = position;
-        return clone as T;
-    }
+    public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) =>
+        new GameObject(original.name + "(Clone)") { transform = { position = position } };
 
     public static void Destroy(Object obj, float t) => ((GameObject)obj).destroyAt = Time.time + t;
 }
@@ -49,12 +44,7 @@ public class GameObject : Object
     internal readonly List<Component> components = new();
     internal float? destroyAt;
 
-    public GameObject(string name)
-    {
-        this.name = name;
-        transform = AddComponent<Transform>();
-        PlayerLoop.objects.Add(this);
-    }
+    public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); PlayerLoop.objects.Add(this); }
 
     public void SetActive(bool value) => activeSelf = value;
     public T AddComponent<T>() where T : Component, new() { var added = new T { gameObject = this }; components.Add(added); return added; }
@@ -65,7 +55,6 @@ public class GameObject : Object
 public class Component : Object
 {
     public GameObject gameObject { get; internal set; }
-    internal bool started;
     public Transform transform => gameObject.transform;
     public T GetComponent<T>() => gameObject.GetComponent<T>();
     public bool CompareTag(string tag) => gameObject.tag == tag;
@@ -82,7 +71,7 @@ public class Transform : Component
     public Vector3 forward;
     Vector3 offset;
 
-    // Kept as the offset from the parent, so a child follows its parent's moves.
+    // A child follows its parent's moves.
     public Vector3 position { get => (parent?.position ?? default) + offset; set => offset = value - (parent?.position ?? default); }
     public Transform GetChild(int index) => PlayerLoop.objects.Select(o => o.transform).Where(t => t.parent == this).ElementAt(index);
     public void LookAt(Transform target) => forward = (target.position - position).normalized;
@@ -96,6 +85,7 @@ public struct RaycastHit
 
 public static class Physics
 {
+    // A collider is a sphere of radius 0.5.
     public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
     {
         hitInfo = default;
@@ -109,26 +99,22 @@ public static class Physics
     }
 }
 
-// The frame: time goes on by the seconds times Time.timeScale, each component of the active objects gets
-// Start once and Update every frame, then the objects due for Destroy leave the scene.
+// The engine's frame, a 60th of a second at Time.timeScale, over the one scene there is.
 public static class PlayerLoop
 {
     public static readonly List<GameObject> objects = new();
+    static readonly HashSet<Component> started = new();
 
-    public static void Step(float seconds = 1 / 60f)
+    public static void Step()
     {
-        Time.deltaTime = seconds * Time.timeScale;
+        Time.deltaTime = Time.timeScale / 60;
         Time.time += Time.deltaTime;
         var live = objects.Where(o => o.activeSelf).SelectMany(o => o.components).ToList();
-        foreach (var component in live.Where(c => !c.started))
-        {
-            component.started = true;
-            Call(component, "Start");
-        }
+        foreach (var component in live.Where(started.Add)) Call(component, "Start");
         foreach (var component in live) Call(component, "Update");
         objects.RemoveAll(o => o.destroyAt <= Time.time);
     }
 
     static void Call(Component component, string method) => component.GetType()
-        .GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
+        .GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null);
 }

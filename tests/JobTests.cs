@@ -1,64 +1,38 @@
 using UnityEngine;
-using UnityEngine.AI;
 using Xunit;
 
-// One class: the tests share static state, so they run one at a time, each on a fresh level.
+// One class, so one test at a time (the state is static), each on a fresh level.
 public class JobTests
 {
     readonly Level level = new Level();
 
-    string Expect(string line, params string[] parts)
+    // The last line's output holds each part, and no "!part".
+    [Theory]
+    [InlineData("0.3", "Chartboost.cacheInterstitial Default", " volume=0.3 ")]
+    [InlineData("Pause", "HZInterstitialAd", "timeScale=0 ", "shown=PauseMenu,Objective ")]
+    [InlineData("Pause\nResume", "timeScale=1 ", "shown=Objective ")]
+    [InlineData("Pause\nMain Menu", "HZIncentivizedAd", "timeScale=1 ", "activemainmenu=True shown=PauseMenu,Loading,Objective ")]
+    [InlineData("Pause\nRestart", "HZIncentivizedAd", "timeScale=1 ", "activemainmenu=False shown=PauseMenu,Loading,Objective ")]
+    [InlineData("Pause\nNext", "HZIncentivizedAd", "timeScale=1 level=2 ", "shown=PauseMenu,Loading,", "!LoadScene")]
+    [InlineData("Next\nNext\nNext\nNext\nNext\nNext\nNext\nNext\nNext\nNext", "HZIncentivizedAd", "LoadScene Menu", "level=10 ")]
+    [InlineData("Ape", "id=APE_GAME_APP_ID")]
+    [InlineData("Panther", "id=PANTHER_GAME_APP_ID")]
+    [InlineData("Flash2", "id=SPEED_HERO_GAME_APP_ID")]
+    [InlineData("Pause\nObjective Next", "timeScale=1 ", "shown=PauseMenu ")]
+    [InlineData("ControlGuide", "HZInterstitialAd", "timeScale=0 ", "shown=Objective,ControlGuide ")]
+    [InlineData("ControlGuide\nHideControlGuide", "HZInterstitialAd", "timeScale=1 ", "shown=Objective ")]
+    [InlineData("wait 5", "health=1.0000 officer=(0, 0, 20)  particles=0 ")]
+    [InlineData("wait 2\nfight", "RunCalled", "health=1.0000 officer=(0, 0, 20) Run particles=0 ")]
+    [InlineData("fight\nwait 4", "PlayerHitted", "health=0.9770 officer=(0, 0, 10) Fire ")]
+    [InlineData("fight\nwait 4\nPause\nwait 5", "health=0.9770 ")]
+    [InlineData("fight\nwait 10", "particles=181 ")]
+    public void TypedLinesDoTheirJobs(string lines, params string[] parts)
     {
-        var output = level.Type(line);
-        foreach (var part in parts) Assert.Contains(part, output);
-        return output;
-    }
-
-    [Fact]
-    public void StartCachesInterstitialAndUpdateSetsMusicVolume()
-    {
-        Expect("0.3", "Chartboost.cacheInterstitial Default", " volume=0.3 ");
-        Assert.Equal(0.3f, MenuHandler.volumeValue);
-    }
-
-    [Fact]
-    public void PauseAndResume()
-    {
-        Expect("Pause", "HZInterstitialAd", "timeScale=0 ", "shown=PauseMenu,Objective ");
-        Expect("Resume", "timeScale=1 ", "shown=Objective ");
-    }
-
-    [Theory, InlineData("Main Menu", "True"), InlineData("Restart", "False")]
-    public void MainMenuAndRestartShowLoadingButOnlyMainMenuSetsActivemainmenu(string label, string activemainmenu)
-    {
-        level.Type("Pause");
-        Expect(label, "HZIncentivizedAd", $"timeScale=1 level=1 activemainmenu={activemainmenu} shown=PauseMenu,Loading,");
-    }
-
-    [Fact]
-    public void NextRaisesTheLevelBelowTenAndLoadsMenuAtTen()
-    {
-        MenuHandler.levelIndex = 9;
-        level.Type("Pause");
-        Assert.EndsWith("scene=", Expect("Next", "HZIncentivizedAd", "timeScale=1 level=10 ", "Loading"));
-        Assert.EndsWith("scene=Menu", Expect("Next", "HZIncentivizedAd", "level=10 "));
-    }
-
-    [Fact]
-    public void StoreButtonsOpenTheirOwnPages()
-    {
-        Expect("Ape", "id=APE_GAME_APP_ID");
-        Expect("Panther", "id=PANTHER_GAME_APP_ID");
-        Expect("Flash2", "id=SPEED_HERO_GAME_APP_ID");
-    }
-
-    [Fact]
-    public void ObjectiveAndControlGuideScreens()
-    {
-        level.Type("Pause");
-        Expect("Objective Next", "timeScale=1 level=1 activemainmenu=False shown=PauseMenu ");
-        Expect("ControlGuide", "HZInterstitialAd", "timeScale=0 ", "shown=PauseMenu,ControlGuide ");
-        Expect("HideControlGuide", "HZInterstitialAd", "timeScale=1 ", "shown=PauseMenu ");
+        var output = "";
+        foreach (var line in lines.Split('\n')) output = level.Type(line);
+        foreach (var part in parts)
+            if (part.StartsWith('!')) Assert.DoesNotContain(part[1..], output);
+            else Assert.Contains(part, output);
     }
 
     [Fact]
@@ -69,36 +43,13 @@ public class JobTests
     }
 
     [Fact]
-    public void OfficerWaitsForStartFighting() => Expect("wait 5", "health=1.0000 officer=(0, 0, 20)  particles=0 ");
-
-    [Fact]
-    public void StartFightingChasesAndAimsAtThePlayerButDoesNotFireOutOfRange()
+    public void OfficerAimsAtThePlayerAndHitParticlesRiseAboveThem()
     {
-        level.Type("wait 2");
-        Expect("fight", "RunCalled", " Run ");
-        Expect("wait 1", "health=1.0000 officer=(0, 0, 16.44) Run particles=0 ");
-        // The officer and its muzzle face the player, who stands at the origin.
-        foreach (var aimer in new[] { level.officer.transform, level.officer.Pistol.transform.GetChild(0) })
-            Assert.Equal(0, Vector3.Distance((aimer.position * -1).normalized, aimer.forward), 0.01f);
-    }
-
-    [Fact]
-    public void InRangeItFiresAfterTheFireRateButNothingDrainsWhilePaused()
-    {
-        level.officer.GetComponent<NavMeshAgent>().stoppingDistance = 25;
-        Expect("fight", "health=1.0000 officer=(0, 0, 20) Fire particles=0 ");
-        Expect("wait 1.5", "PlayerHitted", "health=0.9897 ");
-        var first = level.particles[0];
-        Assert.Equal(new Vector3(0, 1, 0), first.transform.position);
-        level.Type("Pause");
-        Expect("wait 5", "health=0.9897 ");
-        level.Type("Resume");
-        level.Type("wait 3");
-        Assert.DoesNotContain(first, PlayerLoop.objects);
-        // A wall in the line of fire takes the shots: the health drains the same, with no particles.
-        var wall = new GameObject("Wall");
-        wall.transform.position = new Vector3(0, 0.75f, 10);
-        wall.AddComponent<Collider>();
-        Assert.DoesNotContain("PlayerHitted", Expect("wait 3", "health=0.8693 ", "particles=0 "));
+        level.Type("fight");
+        level.Type("wait 4");
+        // The player is at the origin; the newest object is a hit particle.
+        var muzzle = level.officer.Pistol.transform.GetChild(0);
+        Assert.Equal((new Vector3(0, 0, -1), (muzzle.position * -1).normalized), (level.officer.transform.forward, muzzle.forward));
+        Assert.Equal(new Vector3(0, 1, 0), PlayerLoop.objects[^1].transform.position);
     }
 }

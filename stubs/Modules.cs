@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UI, scene and navigation parts that the game's scripts call.
+// Stand-ins for Unity's UI, scene and navigation parts, and for the Heyzap and Chartboost ad SDKs.
 using System;
 
 namespace UnityEngine.UI
@@ -25,7 +25,6 @@ namespace UnityEngine.AI
 
         public void SetDestination(Vector3 target) => destination = target;
 
-        // Each frame, straight for the destination until within the stopping distance.
         void Update()
         {
             if (destination is not Vector3 target) return;
@@ -33,4 +32,16 @@ namespace UnityEngine.AI
             if (move > 0) transform.position += (target - transform.position).normalized * move;
         }
     }
+}
+
+namespace Heyzap
+{
+    public static class HZInterstitialAd { public static void Show() => Console.WriteLine("HZInterstitialAd.Show()"); }
+    public static class HZIncentivizedAd { public static void Show() => Console.WriteLine("HZIncentivizedAd.Show()"); }
+}
+
+namespace ChartboostSDK
+{
+    public enum CBLocation { Default }
+    public static class Chartboost { public static void cacheInterstitial(CBLocation at) => Console.WriteLine("Chartboost.cacheInterstitial " + at); }
 }
