@@ -32,12 +32,12 @@ public class Level
         light = Add<AudioSource>("Light", "directionallight");
         Add<Collider>("Player", "Player");
         Add<HealthStaminaHandler>("Health", "HealthHandler").HealthBar = healthBar = Add<Image>("HealthBar");
-        var police = new GameObject("Officer") { transform = { position = new Vector3(0, 0, 20) } };
+        var police = new GameObject("Officer") { transform = { position = new Vector3(0, 0, 12) } };
         police.AddComponent<NavMeshAgent>().stoppingDistance = 10;
         police.AddComponent<Animator>();
         officer = police.AddComponent<policeStationOfficers>();
         officer.Pistol = new GameObject("Pistol") { transform = { parent = officer.transform } };
-        new GameObject("Muzzle") { transform = { parent = officer.Pistol.transform, position = new Vector3(0, 1.5f, 20) } };
+        new GameObject("Muzzle") { transform = { parent = officer.Pistol.transform, position = new Vector3(0, 1.5f, 12) } };
         officer.HitParticles = new GameObject("HitParticles");
         foreach (var hidden in new[] { menu.pauseMenu, menu.loading, menu.controlguide, officer.HitParticles }) hidden.SetActive(false);
     }
@@ -61,6 +61,6 @@ public class Level
 
     public string State() => $"timeScale={Time.timeScale} level={MenuHandler.levelIndex} activemainmenu={InGameMenuHandler.activemainmenu} shown=" +
         string.Join(",", new[] { menu.pauseMenu, menu.loading, menu.objectivescreen, menu.controlguide }.Where(o => o.activeSelf).Select(o => o.name)) +
-        $" volume={light.volume} health={healthBar.fillAmount:0.0000} officer={officer.transform.position} {officer.GetComponent<Animator>().state}" +
-        $" particles={PlayerLoop.objects.Count(o => o.name == "HitParticles(Clone)")} scene={SceneManager.loadedScene}";
+        $" scene={SceneManager.loadedScene} volume={light.volume} health={healthBar.fillAmount:0.0000} officer={officer.transform.position} {officer.GetComponent<Animator>().state}" +
+        $" particles={PlayerLoop.objects.Count(o => o.name == "HitParticles(Clone)")}";
 }

@@ -6,14 +6,14 @@ public class JobTests
 {
     readonly Level level = new Level();
 
-    // The last line's output holds each part, and no "!part".
+    // The last line's output holds each part.
     [Theory]
     [InlineData("0.3", "Chartboost.cacheInterstitial Default", " volume=0.3 ")]
     [InlineData("Pause", "HZInterstitialAd", "timeScale=0 ", "shown=PauseMenu,Objective ")]
     [InlineData("Pause\nResume", "timeScale=1 ", "shown=Objective ")]
     [InlineData("Pause\nMain Menu", "HZIncentivizedAd", "timeScale=1 ", "activemainmenu=True shown=PauseMenu,Loading,Objective ")]
     [InlineData("Pause\nRestart", "HZIncentivizedAd", "timeScale=1 ", "activemainmenu=False shown=PauseMenu,Loading,Objective ")]
-    [InlineData("Pause\nNext", "HZIncentivizedAd", "timeScale=1 level=2 ", "shown=PauseMenu,Loading,", "!LoadScene")]
+    [InlineData("Pause\nNext", "HZIncentivizedAd", "timeScale=1 level=2 ", "shown=PauseMenu,Loading,Objective scene= ")]
     [InlineData("Next\nNext\nNext\nNext\nNext\nNext\nNext\nNext\nNext\nNext", "HZIncentivizedAd", "LoadScene Menu", "level=10 ")]
     [InlineData("Ape", "id=APE_GAME_APP_ID")]
     [InlineData("Panther", "id=PANTHER_GAME_APP_ID")]
@@ -21,24 +21,23 @@ public class JobTests
     [InlineData("Pause\nObjective Next", "timeScale=1 ", "shown=PauseMenu ")]
     [InlineData("ControlGuide", "HZInterstitialAd", "timeScale=0 ", "shown=Objective,ControlGuide ")]
     [InlineData("ControlGuide\nHideControlGuide", "HZInterstitialAd", "timeScale=1 ", "shown=Objective ")]
-    [InlineData("wait 5", "health=1.0000 officer=(0, 0, 20)  particles=0 ")]
-    [InlineData("wait 2\nfight", "RunCalled", "health=1.0000 officer=(0, 0, 20) Run particles=0 ")]
-    [InlineData("fight\nwait 4", "PlayerHitted", "health=0.9770 officer=(0, 0, 10) Fire ")]
-    [InlineData("fight\nwait 4\nPause\nwait 5", "health=0.9770 ")]
-    [InlineData("fight\nwait 10", "particles=181 ")]
+    [InlineData("wait 5", "health=1.0000 officer=(0, 0, 12)  particles=0")]
+    [InlineData("wait 2\nfight", "RunCalled", "health=1.0000 officer=(0, 0, 12) Run particles=0")]
+    [InlineData("fight\nwait 0.8", "health=1.0000 officer=(0, 0, 10) Fire particles=0")]
+    [InlineData("fight\nwait 4", "PlayerHitted", "health=0.9397 officer=(0, 0, 10) Fire ")]
+    [InlineData("fight\nwait 4\nPause\nwait 5", "health=0.9397 ")]
+    [InlineData("fight\nwait 10", "particles=181")]
     public void TypedLinesDoTheirJobs(string lines, params string[] parts)
     {
         var output = "";
         foreach (var line in lines.Split('\n')) output = level.Type(line);
-        foreach (var part in parts)
-            if (part.StartsWith('!')) Assert.DoesNotContain(part[1..], output);
-            else Assert.Contains(part, output);
+        foreach (var part in parts) Assert.Contains(part, output);
     }
 
     [Fact]
     public void UnknownLabelChangesNothing()
     {
-        level.Type("");
+        level.Type("1");
         Assert.Equal(level.State(), level.Type("pause"));
     }
 
