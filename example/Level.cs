@@ -1,6 +1,5 @@
-// The host's part: builds the level afresh as the Unity editor would wire it, and runs typed lines.
+// The host's part: the level afresh, wired as in the Unity editor, and typed lines (see README.md).
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
@@ -44,11 +43,10 @@ public class Level
 
     static T Add<T>(string name, string tag = null) where T : Component, new() => new GameObject(name) { tag = tag }.AddComponent<T>();
 
-    // See README.md for the lines; returns what they printed and the state.
     public string Type(string line)
     {
         var console = Console.Out;
-        var printed = new StringWriter();
+        var printed = new System.IO.StringWriter();
         Console.SetOut(printed);
         if (line == "fight") officer.StartFighting();
         else if (float.TryParse(line, out var value)) menu.music.GetComponent<Slider>().value = value;

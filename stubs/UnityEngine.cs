@@ -9,7 +9,7 @@ namespace UnityEngine;
 public struct Vector3
 {
     public float x, y, z;
-    public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+    public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
     public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
     public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
@@ -89,7 +89,7 @@ public static class Physics
     public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
     {
         hitInfo = default;
-        foreach (var collider in PlayerLoop.objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Collider>()).Where(c => c != null))
+        foreach (var collider in PlayerLoop.objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Collider>()).OfType<Collider>())
         {
             var along = Vector3.Dot(collider.transform.position - origin, direction.normalized);
             if (along >= 0 && along <= maxDistance && Vector3.Distance(origin + direction.normalized * along, collider.transform.position) <= 0.5f)
@@ -99,7 +99,7 @@ public static class Physics
     }
 }
 
-// The engine's frame, a 60th of a second at Time.timeScale, over the one scene there is.
+// The engine's frame: a 60th of a second at Time.timeScale.
 public static class PlayerLoop
 {
     public static readonly List<GameObject> objects = new();

@@ -6,7 +6,6 @@ public class JobTests
 {
     readonly Level level = new Level();
 
-    // The last line's output holds each part.
     [Theory]
     [InlineData("0.3", "Chartboost.cacheInterstitial Default", " volume=0.3 ")]
     [InlineData("Pause", "HZInterstitialAd", "timeScale=0 ", "shown=PauseMenu,Objective ")]
@@ -42,7 +41,7 @@ public class JobTests
     }
 
     [Fact]
-    public void OfficerAimsAtThePlayerAndHitParticlesRiseAboveThem()
+    public void OfficerAimsAtThePlayerAndHitParticlesRiseAboveThemButAWallTakesTheShots()
     {
         level.Type("fight");
         level.Type("wait 4");
@@ -50,5 +49,7 @@ public class JobTests
         var muzzle = level.officer.Pistol.transform.GetChild(0);
         Assert.Equal((new Vector3(0, 0, -1), (muzzle.position * -1).normalized), (level.officer.transform.forward, muzzle.forward));
         Assert.Equal(new Vector3(0, 1, 0), PlayerLoop.objects[^1].transform.position);
+        new GameObject("Wall") { transform = { position = new Vector3(0, 0.75f, 5) } }.AddComponent<Collider>();
+        Assert.Matches("^timeScale=.* health=0.9197 ", level.Type("wait 1"));
     }
 }
