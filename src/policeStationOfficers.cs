@@ -49,9 +49,9 @@ public class policeStationOfficers : MonoBehaviour
                 if (Physics.Raycast(Pistol.transform.GetChild(0).transform.position, Pistol.transform.GetChild(0).transform.forward, out hit,4000))
                 {
                    
-                    if (Time.time > FireRate)
+                    if (Time.time > NextFire)
                     {
-                        FireRate = NextFire;
+                        NextFire = Time.time + FireRate;
 
                         Debug.DrawRay(Pistol.transform.GetChild(0).transform.position, Pistol.transform.GetChild(0).transform.forward, Color.green, 2000);
                         if (hit.collider.CompareTag("Player"))
@@ -61,14 +61,12 @@ public class policeStationOfficers : MonoBehaviour
                             // the hit point, and is destroyed after three seconds.
                             GameObject hitParticles = Instantiate(HitParticles, new Vector3(hit.transform.position.x, hit.transform.position.y + 1, hit.transform.position.z), Quaternion.identity);
                             Destroy(hitParticles, 3);
-                            // Drain scales with frame time, 0.02 of the bar per second, so at 60
-                            // fps one frame removes about 0.00033.
+                            // A shot drains 0.02 x the frame's time, so at 60 fps about 0.00033 of
+                            // the bar.
                             GameObject.FindGameObjectWithTag("HealthHandler").GetComponent<HealthStaminaHandler>().HealthBar.fillAmount -= (0.02f * Time.deltaTime);
                             print("PlayerHitted");
 
                         }
-                        else
-                            GameObject.FindGameObjectWithTag("HealthHandler").GetComponent<HealthStaminaHandler>().HealthBar.fillAmount -= (0.02f * Time.deltaTime);
 
                     }
                    

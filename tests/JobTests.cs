@@ -22,10 +22,10 @@ public class JobTests
     [InlineData("ControlGuide\nHideControlGuide", "HZInterstitialAd", "timeScale=1 ", "shown=Objective ")]
     [InlineData("wait 5", "health=1.0000 officer=(0, 0, 12)  particles=0")]
     [InlineData("wait 2\nfight", "RunCalled", "health=1.0000 officer=(0, 0, 12) Run particles=0")]
-    [InlineData("fight\nwait 0.8", "health=1.0000 officer=(0, 0, 10) Fire particles=0")]
-    [InlineData("fight\nwait 4", "PlayerHitted", "health=0.9397 officer=(0, 0, 10) Fire ")]
-    [InlineData("fight\nwait 4\nPause\nwait 5", "health=0.9397 ")]
-    [InlineData("fight\nwait 10", "particles=181")]
+    [InlineData("fight\nwait 0.8", "health=0.9997 officer=(0, 0, 10) Fire particles=1")]
+    [InlineData("fight\nwait 4", "PlayerHitted", "health=0.9987 officer=(0, 0, 10) Fire ")]
+    [InlineData("fight\nwait 4\nPause\nwait 5", "health=0.9987 ", "particles=3")]
+    [InlineData("fight\nwait 10", "particles=3")]
     public void TypedLinesDoTheirJobs(string lines, params string[] parts)
     {
         var output = "";
@@ -50,6 +50,6 @@ public class JobTests
         Assert.Equal((new Vector3(0, 0, -1), (muzzle.position * -1).normalized), (level.officer.transform.forward, muzzle.forward));
         Assert.Equal(new Vector3(0, 1, 0), PlayerLoop.objects[^1].transform.position);
         new GameObject("Wall") { transform = { position = new Vector3(0, 0.75f, 5) } }.AddComponent<Collider>();
-        Assert.Matches("^timeScale=.* health=0.9197 ", level.Type("wait 1"));
+        Assert.Matches("^timeScale=.* health=0.9987 ", level.Type("wait 1"));
     }
 }
