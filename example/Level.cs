@@ -1,4 +1,4 @@
-// The host's part: the level afresh, wired as in the Unity editor, and typed lines (see README.md).
+// The host's part: builds the level as the Unity editor wires it, and plays typed lines (see README.md).
 using System;
 using System.Linq;
 using UnityEngine;

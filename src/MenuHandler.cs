@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// The main menu's; its fields outlast scene loads.
+// The main menu; its static fields outlast scene loads.
 public class MenuHandler : MonoBehaviour {
     public static int levelIndex;
     public static float volumeValue;
